@@ -90,13 +90,13 @@ namespace Zendedor.Devices
             {
                 return _enabled;
             }
-            // Any assigned value, even false, enables the device once it is claimed; before a
-            // claim the assignment is ignored. No other method here checks this flag.
+            // The assigned value is stored once the device is claimed; before a claim the
+            // assignment is ignored. No other method here checks this flag.
             set
             {
                 if (_claimed)
                 {
-                    _enabled = true;
+                    _enabled = value;
                 }
             }
         }

@@ -717,8 +717,8 @@ namespace Zendedor.Framework
         private void Navigate(String address) {
             if (String.IsNullOrEmpty(address)) return;
             if (address.Equals("about:blank")) return;
-            if (!address.StartsWith("http://") &&
-                !address.StartsWith("https://")) {
+            if (!address.StartsWith("http://", StringComparison.OrdinalIgnoreCase) &&
+                !address.StartsWith("https://", StringComparison.OrdinalIgnoreCase)) {
                 address = "http://" + address;
             }
             try {
