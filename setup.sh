@@ -5,7 +5,7 @@ set -e
 cd "$(dirname "$0")"
 missing=""
 for package in mono-devel libmono-system-windows-forms4.0-cil libmono-webbrowser4.0-cil xvfb xauth socat \
-               mariadb-server xvkbd matchbox-window-manager x11-apps; do
+               mariadb-server xvkbd openbox x11-apps; do
 	dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
 done
 if [ -n "$missing" ]; then

@@ -20,8 +20,8 @@ namespace Zendedor.Framework
 			this.TxtUserName = AddField("User name", 50);
 			this.TxtUserPass = AddField("Password", 90);
 			this.TxtUserPass.PasswordChar = '*';
-			AddButton("OK", DialogResult.OK, 240);
-			AddButton("Cancel", DialogResult.Cancel, 350);
+			this.Controls.Add(PopBox.DialogButton(DialogResult.OK, "OK", new Point(240, 140)));
+			this.Controls.Add(PopBox.DialogButton(DialogResult.Cancel, "Cancel", new Point(350, 140)));
 			this.ClientSize = new Size(460, 200);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.ControlBox = false;
@@ -44,16 +44,6 @@ namespace Zendedor.Framework
 			this.Controls.Add(label);
 			this.Controls.Add(box);
 			return box;
-		}
-
-		private void AddButton(string text, DialogResult result, int left)
-		{
-			Button button = new Button();
-			button.Text = text;
-			button.DialogResult = result;
-			button.Location = new Point(left, 140);
-			button.Size = new Size(100, 50);
-			this.Controls.Add(button);
 		}
 	}
 }

@@ -21,8 +21,8 @@ namespace Zendedor.Framework
 			this.CheckedListBox.Size = new Size(300, 180);
 			this.CheckedListBox.Items.AddRange(((AzmanPrincipal)Thread.CurrentPrincipal).CachedOps);
 			this.Controls.Add(this.CheckedListBox);
-			AddButton("OK", DialogResult.OK, 320, 10);
-			AddButton("Cancel", DialogResult.Cancel, 320, 70);
+			this.Controls.Add(PopBox.DialogButton(DialogResult.OK, "OK", new Point(320, 10)));
+			this.Controls.Add(PopBox.DialogButton(DialogResult.Cancel, "Cancel", new Point(320, 70)));
 			this.ClientSize = new Size(430, 200);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.ControlBox = false;
@@ -30,16 +30,6 @@ namespace Zendedor.Framework
 			this.StartPosition = FormStartPosition.Manual;
 			this.Location = new Point(297, 100);
 			this.Text = "Operations";
-		}
-
-		private void AddButton(string text, DialogResult result, int left, int top)
-		{
-			Button button = new Button();
-			button.Text = text;
-			button.DialogResult = result;
-			button.Location = new Point(left, top);
-			button.Size = new Size(100, 50);
-			this.Controls.Add(button);
 		}
 	}
 }

@@ -45,19 +45,23 @@ namespace Zendedor.Framework
 				default: results = new[] { DialogResult.Yes, DialogResult.No }; break;
 			}
 			for (int i = 0; i < results.Length; i++)
-			{
-				Button button = new Button();
-				button.Name = "Btn" + results[i];
-				button.Text = results[i].ToString();
-				button.DialogResult = results[i];
-				button.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((System.Byte)(0)));
-				button.Size = new Size(100, 50);
-				button.Location = new Point(this.ClientSize.Width - (results.Length - i) * 110, 130);
-				this.Controls.Add(button);
-			}
+				this.Controls.Add(DialogButton(results[i], results[i].ToString(), new Point(this.ClientSize.Width - (results.Length - i) * 110, 130)));
 			this.LblMessage.Text = message;
 			this.Location = location;
 			return ShowDialog();
+		}
+
+		/// <summary>A large button that closes its dialog with the given result.</summary>
+		internal static Button DialogButton(DialogResult result, string text, Point location)
+		{
+			Button button = new Button();
+			button.Name = "Btn" + result;
+			button.Text = text;
+			button.DialogResult = result;
+			button.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((System.Byte)(0)));
+			button.Location = location;
+			button.Size = new Size(100, 50);
+			return button;
 		}
 	}
 }
