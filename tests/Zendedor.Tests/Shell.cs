@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Security.Principal;
 using System.Threading;
@@ -105,7 +106,7 @@ namespace Zendedor.Tests
             timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Cast(Application.OpenForms))
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!form.Modal || !form.Visible || answered.Contains(form) || answers.Count == 0)
                         continue;
@@ -124,14 +125,6 @@ namespace Zendedor.Tests
         {
             foreach (DialogResult result in results)
                 Answer(form => form.DialogResult = result);
-        }
-
-        private static List<Form> Cast(FormCollection forms)
-        {
-            List<Form> list = new List<Form>();
-            foreach (Form form in forms)
-                list.Add(form);
-            return list;
         }
 
         /// <summary>Forgets what was seen and what was not answered.</summary>
