@@ -45,7 +45,7 @@ namespace System.DirectoryServices
             if (names.Length > 1)
             {
                 name = names[names.Length - 1];
-                schemaClass = parts.Length > 1 ? Capitalize(parts[1]) : ClassOf(name);
+                schemaClass = parts.Length > 1 ? Capitalize(parts[1]) : ClassOf(Load(), name);
             }
         }
 
@@ -113,7 +113,7 @@ namespace System.DirectoryServices
             if (method == "members" && schemaClass == "Group")
             {
                 foreach (XmlElement member in self.SelectNodes("Member"))
-                    found.Add(new DirectoryEntry(member.InnerText, ClassOf(member.InnerText), true));
+                    found.Add(new DirectoryEntry(member.InnerText, ClassOf(self.OwnerDocument, member.InnerText), true));
                 return found;
             }
             if (method == "groups" && schemaClass == "User")
@@ -203,9 +203,10 @@ namespace System.DirectoryServices
             return null;
         }
 
-        private static string ClassOf(string name)
+        /// <summary>The schema class of an account: Group, or User for a user or a name not there.</summary>
+        internal static string ClassOf(XmlDocument accounts, string name)
         {
-            XmlElement element = Find(Load(), name);
+            XmlElement element = Find(accounts, name);
             return element == null ? "User" : element.Name;
         }
 
@@ -243,8 +244,7 @@ namespace System.DirectoryServices
 
         public DirectoryEntry Find(string name)
         {
-            XmlElement element = DirectoryEntry.Find(DirectoryEntry.Load(), name);
-            return Find(name, element == null ? "user" : element.Name);
+            return Find(name, DirectoryEntry.ClassOf(DirectoryEntry.Load(), name));
         }
 
         public DirectoryEntry Find(string name, string schemaClassName)
