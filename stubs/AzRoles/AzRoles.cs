@@ -314,9 +314,18 @@ namespace Microsoft.Interop.Security.AzRoles
             string user = identity.Name.Substring(identity.Name.LastIndexOf('\\') + 1);
             if (member.Equals(user, StringComparison.OrdinalIgnoreCase) || member.Equals(identity.Name, StringComparison.OrdinalIgnoreCase))
                 return true;
-            if (member == "Administrators")
+            if (member.Equals("Administrators", StringComparison.OrdinalIgnoreCase))
                 return principal.IsInRole(WindowsBuiltInRole.Administrator);
-            return principal.IsInRole(member);
+            if (principal.IsInRole(member))
+                return true;
+            // Windows matches group names without case, Mono's IsInRole with case: ask again under the local group's own name
+            foreach (string line in File.ReadLines("/etc/group"))
+            {
+                string group = line.Split(':')[0];
+                if (group.Equals(member, StringComparison.OrdinalIgnoreCase) && principal.IsInRole(group))
+                    return true;
+            }
+            return false;
         }
 
         private List<XmlElement> UserRoles()

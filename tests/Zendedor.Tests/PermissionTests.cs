@@ -24,7 +24,7 @@ namespace Zendedor.Tests
             Assert.True(((IPrincipal)root).IsInRole("Administrators"));
             Assert.False(((IPrincipal)root).IsInRole("Users"));
 
-            foreach (string member in new[] { "nobody", "nogroup" })
+            foreach (string member in new[] { "nobody", "nogroup", "NoGroup" })
             {
                 AzmanPrincipal user = Principal(member, nobody);
                 Assert.True(user.HasAccess("Browser_Load"));
