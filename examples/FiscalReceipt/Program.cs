@@ -1,5 +1,6 @@
 // A POS application's part for the fiscal printer: FiscalReceipt.exe PORT BAUD
-// opens GenericFiscalPrinter on the line, prints a fiscal receipt, a non-fiscal text and an X report.
+// opens GenericFiscalPrinter on the line, prints a fiscal receipt, a non-fiscal text and an X report,
+// and closes the printer.
 using System;
 using Microsoft.PointOfService;
 using Zendedor.Devices;
@@ -11,14 +12,17 @@ namespace Zendedor.Examples
         private static int Main(string[] args)
         {
             GenericFiscalPrinter printer = new GenericFiscalPrinter(args[0], int.Parse(args[1]));
-            printer.Open();
-            printer.Claim(1000);
-            printer.DeviceEnabled = true;
-            if (!printer.DeviceEnabled)
+            try
             {
-                Console.Error.WriteLine("The fiscal printer on " + args[0] + " could not be opened.");
+                printer.Open();
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("The fiscal printer on " + args[0] + " could not be opened: " + e.Message);
                 return 1;
             }
+            printer.Claim(1000);
+            printer.DeviceEnabled = true;
 
             printer.BeginFiscalReceipt(true);
             printer.PrintRecItem("BREAD", 0, 2000, 1, 3, "");
@@ -34,6 +38,7 @@ namespace Zendedor.Examples
 
             printer.PrintXReport();
             printer.port.BaseStream.Flush();
+            printer.Close();
             Console.WriteLine("Printed on " + args[0] + ".");
             return 0;
         }

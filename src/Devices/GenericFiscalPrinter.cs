@@ -22,39 +22,31 @@ namespace Zendedor.Devices
         private SerialPort _port;
         public SerialPort port { get { return _port; } }
         /// <summary>
-        /// A bad port name or baud rate is swallowed here and leaves _port null, so later calls to
-        /// Open fail and that failure is swallowed there as well.
+        /// A bad port name or baud rate throws here, as SerialPort reports it.
         /// </summary>
         public GenericFiscalPrinter(string port, int baud)
         {
-            try
-            {
-                _port = new SerialPort(port, baud);
-                // The write buffer is enlarged so that long text blocks are less likely to block
-                // on Write while the printer drains the line.
-                _port.WriteBufferSize = 10000;
-            }
-            catch (Exception) { }
+            _port = new SerialPort(port, baud);
+            // The write buffer is enlarged so that long text blocks are less likely to block
+            // on Write while the printer drains the line.
+            _port.WriteBufferSize = 10000;
         }
 
         /// <summary>
-        /// Any failure is swallowed, and isopen is set only once Open has succeeded, so a caller
-        /// can retry. A failure inside ResetPrinter leaves the port open with isopen already true.
+        /// A port that cannot be opened throws to the caller, and isopen is set only once Open has
+        /// succeeded, so a caller can retry. A failure inside ResetPrinter leaves the port open
+        /// with isopen already true.
         /// </summary>
         public override void Open()
         {
-            try
+            if (!isopen)
             {
-                if (!isopen)
-                {
-                    _port.Open();
-                    isopen = true;
-                    // The reset runs right after the port opens, so every session starts from the
-                    // same printer state.
-                    this.ResetPrinter();
-                }
+                _port.Open();
+                isopen = true;
+                // The reset runs right after the port opens, so every session starts from the
+                // same printer state.
+                this.ResetPrinter();
             }
-            catch (Exception) { }
         }
 
         /// <summary>
@@ -74,9 +66,16 @@ namespace Zendedor.Devices
             get { return _claimed; }
         }
 
+        /// <summary>
+        /// Releases the serial port and the claim; a later Open starts again from a reset printer.
+        /// </summary>
         public override void Close()
         {
-            throw new NotImplementedException();
+            _port.Close();
+            isopen = false;
+            _claimed = false;
+            _enabled = false;
+            documentopen = false;
         }
 
         public override string DeviceDescription
@@ -147,11 +146,9 @@ namespace Zendedor.Devices
         {
             if (documentopen)
             {
-                // Quantity is divided by 1000 with integer division, so fractions are dropped: a
-                // quantity of 2500 is sent as 2 and anything below 1000 is sent as 0. The cast to
-                // int also drops any fraction of unitPrice, so 3.99 is sent as 3. The price
-                // argument is not used.
-                _port.Write("\"" + description + "\"" + (quantity / 1000).ToString() + "*" + ((int)unitPrice).ToString() + "H1R");
+                // Quantity is in thousandths, so a quantity of 2500 is sent as 2.5; unitPrice is
+                // sent with its cents. The price argument is not used.
+                _port.Write("\"" + description + "\"" + (quantity / 1000m).ToString() + "*" + unitPrice.ToString() + "H1R");
             }
         }
 
@@ -239,9 +236,9 @@ namespace Zendedor.Devices
                 {
                     paymentdesc = "3T";
                 }
-                // The payment is cast to int, so any fraction is dropped: 12.50 is sent as 12. The
-                // total argument is not used.
-                _port.Write(((int)payment).ToString() + "H" + paymentdesc);
+                // The payment is sent with its fraction: 12.50 is sent as 12.50. The total argument
+                // is not used.
+                _port.Write(payment.ToString() + "H" + paymentdesc);
             }
         }
 
@@ -260,9 +257,8 @@ namespace Zendedor.Devices
                 {
                     paymentdesc = "6T";
                 }
-                // Like the total, the amount loses its fraction through the int cast before it is
-                // sent.
-                _port.Write(((int)amount).ToString() + "H" + paymentdesc);
+                // Like the total, the amount is sent with its fraction.
+                _port.Write(amount.ToString() + "H" + paymentdesc);
             }
         }
 

@@ -5,10 +5,10 @@ using System.IO.Ports;
 namespace Zendedor.Devices
 {
     /// <summary>
-    /// Only Open, Claim, Claimed and DeviceEnabled have working behaviour. Every other PosPrinter
-    /// member either throws NotSupportedException or, for events, is declared without being raised
-    /// in this class. Code using this printer must avoid calling, or must catch, anything beyond
-    /// the open, claim and enable sequence.
+    /// Only Open, Claim, Claimed, DeviceEnabled and Close have working behaviour. Every other
+    /// PosPrinter member either throws NotSupportedException or, for events, is declared without
+    /// being raised in this class. Code using this printer must avoid calling, or must catch,
+    /// anything beyond the open, claim, enable and close sequence.
     /// </summary>
     public class GenericPosPrinter : PosPrinter
     {
@@ -24,30 +24,18 @@ namespace Zendedor.Devices
         /// </summary>
         public GenericPosPrinter(string port, int baud)
         {
-            // If the SerialPort constructor or the buffer size assignment throws, the exception is
-            // swallowed and _port may remain null. A later Open then throws NullReferenceException
-            // inside its own try block, which is also swallowed, so isopen stays false and Claim
-            // does nothing.
-            try
-            {
-                _port = new SerialPort(port, baud);
-                // WriteBufferSize is set before the port is opened. SerialPort rejects this change
-                // once the port is open, so moving this line after Open would throw.
-                _port.WriteBufferSize = 10000;
-
-            }
-            catch (Exception)
-            {
-                
-                
-            }
+            // If the SerialPort constructor or the buffer size assignment throws, the exception
+            // reaches the caller.
+            _port = new SerialPort(port, baud);
+            // WriteBufferSize is set before the port is opened. SerialPort rejects this change
+            // once the port is open, so moving this line after Open would throw.
+            _port.WriteBufferSize = 10000;
         }
 
         /// <summary>
         /// This property exposes the underlying SerialPort directly, so callers can write to or
-        /// configure the port themselves. Callers using it must allow for a null value when the
-        /// constructor failed. Changes made through it, such as closing the port, are not reflected
-        /// in isopen.
+        /// configure the port themselves. Changes made through it, such as closing the port, are
+        /// not reflected in isopen.
         /// </summary>
         public SerialPort port
         {
@@ -56,9 +44,8 @@ namespace Zendedor.Devices
 
         public override void Open()
         {
-            // Every exception, including a failed port open, is discarded here. Callers cannot
-            // tell from this method whether the port opened; only isopen records it, and it is set
-            // only after _port.Open returns without throwing.
+            // A failed port open throws to the caller. isopen is set only after _port.Open returns
+            // without throwing.
             try
             {
                 // A second Open call while already open does nothing, so the port is never
@@ -76,7 +63,7 @@ namespace Zendedor.Devices
                     ClearOutput();
                 }
             }
-            catch (Exception)
+            catch (NotSupportedException)
             {
                 
             }
@@ -101,12 +88,14 @@ namespace Zendedor.Devices
         }
 
         /// <summary>
-        /// Close throws, and no other shown member closes _port. The serial port therefore stays
-        /// open for as long as this object exists, and isopen is never reset to false.
+        /// Releases the serial port and the claim, so the port can be opened again.
         /// </summary>
         public override void Close()
         {
-            throw new NotSupportedException();
+            _port.Close();
+            isopen = false;
+            _claimed = false;
+            _enabled = false;
         }
 
         /// <summary>
@@ -130,8 +119,8 @@ namespace Zendedor.Devices
             set
             {
                 // The claim check is the only gate. Enabling does not test isopen again, and no
-                // shown member ever clears _claimed, so the device remains claimed and enablable
-                // once claimed.
+                // other member than Close clears _claimed, so the device remains claimed and
+                // enablable until it is closed.
                 if (_claimed)
                 {
                     _enabled = value;

@@ -80,9 +80,20 @@ namespace Zendedor.Framework
 			return ConfigurationManager.AppSettings[name];
 		}
 
+		/// <summary>
+		/// Opens, claims and enables a device. One whose line cannot be opened stays listed, unclaimed,
+		/// and the reason goes to standard error.
+		/// </summary>
 		private static void OpenDevice(string name, PosCommon device)
 		{
-			device.Open();
+			try
+			{
+				device.Open();
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine(name + " could not be opened: " + e.Message);
+			}
 			device.Claim(1000);
 			device.DeviceEnabled = true;
 			Devices[name] = device;

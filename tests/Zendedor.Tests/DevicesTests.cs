@@ -1,3 +1,4 @@
+using System.IO;
 using Microsoft.PointOfService;
 using Xunit;
 using Zendedor.Devices;
@@ -16,7 +17,7 @@ namespace Zendedor.Tests
         }
 
         [Fact]
-        public void OpenResetsTheFiscalPrinterAndEnablingFollowsTheClaim()
+        public void OpenResetsTheFiscalPrinterEnablingFollowsTheClaimAndCloseReleasesThePort()
         {
             using (PrinterLine line = new PrinterLine())
             {
@@ -34,14 +35,20 @@ namespace Zendedor.Tests
                 Assert.True(printer.DeviceEnabled);
                 printer.DeviceEnabled = false;
                 Assert.False(printer.DeviceEnabled);
+
+                printer.Close();
+                Assert.False(printer.port.IsOpen);
+                Assert.False(printer.Claimed);
+                printer.Open();
+                Assert.Equal("kKkK", line.Read("kKkK"));
             }
         }
 
         [Fact]
-        public void AFailedOpenLeavesTheFiscalPrinterUnclaimed()
+        public void AFailedOpenThrowsAndLeavesTheFiscalPrinterUnclaimed()
         {
             GenericFiscalPrinter printer = new GenericFiscalPrinter("/nonexistent/line", 9600);
-            printer.Open();
+            Assert.ThrowsAny<IOException>(() => printer.Open());
             printer.Claim(1000);
             Assert.False(printer.Claimed);
         }
@@ -73,9 +80,9 @@ namespace Zendedor.Tests
                 printer.PrintRecTotal(0, 9, "CONTANTI");
                 printer.PrintXReport();
 
-                Assert.Equal("kK" + "\"BREAD\"2*3H1R" + "\"D1\"1.5H*3M" + "\"D2\"10*1M" + "\"S1\"2H*7M" + "\"S2\"5*5M"
+                Assert.Equal("kK" + "\"BREAD\"2.5*3.99H1R" + "\"D1\"1.5H*3M" + "\"D2\"10*1M" + "\"S1\"2H*7M" + "\"S2\"5*5M"
                              + "\"T1\"10*2M" + "\"T2\"5*6M" + "\"T3\"3H*4M" + "\"T4\"4H*8M"
-                             + "5H5T" + "2H6T" + "1H5T" + "12H1T" + "7H3T" + "3H1T" + "1f", line.Read("1f"));
+                             + "5.5H5T" + "2H6T" + "1H5T" + "12.5H1T" + "7H3T" + "3H1T" + "1f", line.Read("1f"));
             }
         }
 
