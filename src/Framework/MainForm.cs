@@ -499,8 +499,9 @@ namespace Zendedor.Framework
 			PopBox popbox = new PopBox();
 			if (popbox.ShowDialog(resources.GetString("msgshutdown"),new Point(370,320)) == DialogResult.Yes)
 			{
-				// Closing the form leads to MainForm_Disposed, which ends the process; Shutdown is
-				// not called from here.
+				// Shuts the machine down, then closes the form, which leads to MainForm_Disposed and
+				// ends the process.
+				Shutdown();
 				this.Close();
 			}
 		}
@@ -662,6 +663,7 @@ namespace Zendedor.Framework
 								}
 
 							}
+							frmLightInt.Dispose();
 							Engine.HideKeyboard();
 						}//End if access
 					}

@@ -112,12 +112,14 @@ namespace Zendedor.Framework
 					{
 						LstUsers.Items.Add(deChild.Name);
 					}
+					deChild.Dispose();
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				//nothing
+				MessageBox.Show((ex.InnerException ?? ex).Message);
 			}
+			dre.Dispose();
 			
 			// With no members there is no selection, so the user delete handler finds nothing
 			// selected.
@@ -174,15 +176,15 @@ namespace Zendedor.Framework
 					// selected group does not stay on the machine outside both lists.
 					dre.Children.Remove(deChild);
 					
-					// This one HRESULT gets the localized msgdenied text. Every other error shows
-					// the raw exception message.
-					if (Marshal.GetHRForException(ex) == -2146232828)
+					// Access denied, wrapped by Invoke or not, gets the localized msgdenied text.
+					// Every other error shows the directory's own message.
+					if (Marshal.GetHRForException(ex.InnerException ?? ex) == unchecked((int)0x80070005))
 					{
 						MessageBox.Show(resources.GetString("msgdenied"));
 					}
 					else
 					{
-						MessageBox.Show(ex.Message);
+						MessageBox.Show((ex.InnerException ?? ex).Message);
 					}
 				}
 			

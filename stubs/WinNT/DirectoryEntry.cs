@@ -17,7 +17,7 @@ using System.Xml;
 
 namespace System.DirectoryServices
 {
-    public class DirectoryEntry
+    public class DirectoryEntry : System.ComponentModel.Component
     {
         private const int BadUserName = unchecked((int)0x8007089A);
         private const int UserExists = unchecked((int)0x800708B0);

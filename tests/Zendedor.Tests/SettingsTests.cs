@@ -91,13 +91,16 @@ namespace Zendedor.Tests
         }
 
         [Fact]
-        public void AUserThatCannotJoinTheGroupIsRemovedAgain()
+        public void AMissingGroupIsShownAndAUserThatCannotJoinItIsRemovedAgain()
         {
             File.WriteAllText(accounts, "<Accounts><Group Name=\"Administrators\" /></Accounts>");
+            Dialogs.Answer(DialogResult.OK);
             SettingForm form = Open(1);
+            string missing = "The group name Users could not be found.";
+            Assert.Equal(new[] { missing }, Dialogs.Messages);
             AddUser(form, "anna", DialogResult.OK);
 
-            Assert.Equal(2, Dialogs.Messages.Count);
+            Assert.Equal(new[] { missing, "Users", missing }, Dialogs.Messages);
             Assert.Throws<TargetInvocationException>(() => new DirectoryEntry("WinNT://" + Environment.MachineName + "/anna,user").Invoke("Groups"));
             form.Close();
         }
@@ -131,7 +134,7 @@ namespace Zendedor.Tests
         }
 
         [Fact]
-        public void ChoosingARoleListsTheOperationsOfItsFirstTask()
+        public void ChoosingARoleListsTheOperationsOfItsFirstTaskAndNoneWithoutATask()
         {
             SettingForm form = Open(0);
             ListBox roles = Shell.Get<ListBox>(form, "LstAzRoles");
@@ -139,6 +142,12 @@ namespace Zendedor.Tests
             Assert.Equal(new[] { "Zendedor_Load", "Browser_Load", "Printer_Header" }, Items(form, "LstAzOperations"));
             roles.SelectedIndex = 1;
             Assert.Equal(new[] { "Browser_Load" }, Items(form, "LstAzOperations"));
+            form.Close();
+
+            Shell.UseStore(text => text.Replace("<Task>Users tasks</Task>", ""));
+            form = Open(0);
+            Shell.Get<ListBox>(form, "LstAzRoles").SelectedIndex = 1;
+            Assert.Empty(Items(form, "LstAzOperations"));
             form.Close();
         }
 
