@@ -303,10 +303,10 @@ namespace Zendedor.Devices
                     // Only the first CR-LF after the first escape character is searched, so a
                     // closing "~" is added to that line alone; later escapes in the same text get
                     // no closing mark of their own.
-                    int indéx = data.IndexOf("\r\n", index);
-                    if (indéx >= 0)
+                    int lineEnd = data.IndexOf("\r\n", index);
+                    if (lineEnd >= 0)
                     {
-                        data = data.Insert(indéx, "~");
+                        data = data.Insert(lineEnd, "~");
                     }
                     else
                     {

@@ -1059,8 +1059,7 @@ namespace Zendedor.Devices
         }
 
         /// <summary>
-        /// Release throws, so a claim can never be given up through this class. _claimed, once
-        /// true, stays true.
+        /// Release throws, so a claim is given up only by Close, which clears _claimed.
         /// </summary>
         public override void Release()
         {
