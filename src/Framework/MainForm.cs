@@ -105,7 +105,7 @@ namespace Zendedor.Framework
 
 		void ShowCustomCaret(IntPtr h, int width, int height)
 		{
-			CreateCaret(h,(System.IntPtr)(0), width,height);
+			CreateCaret(h, IntPtr.Zero, width,height);
 			ShowCaret(h);
 		}
 
@@ -513,7 +513,7 @@ namespace Zendedor.Framework
 			if (!TabControl1.SelectedTab.Name.Equals("TabImpo") && !TabControl1.SelectedTab.Name.Equals("TabBrowser")) {
 				// Plugin tabs are looked up by tab index, so Engine.Plugins must be in the same
 				// order as the tabs, with the settings and browser tabs excluded from the count.
-				IPlugin plugin = (IPlugin)Engine.Plugins[TabControl1.SelectedIndex];
+				IPlugin plugin = Engine.Plugins[TabControl1.SelectedIndex];
 				plugin.TabEnter();
 			}
             // The keyboard is hidden on every tab change, including moves between built-in tabs.
@@ -558,7 +558,7 @@ namespace Zendedor.Framework
 						if (Engine.HasAccess(resources.GetString("Printer_Header")))
 						{
 							//Stampa Header Form
-							Form frmLightInt = new Form();
+							Form frmHeader = new Form();
 							TextBox txtIntesta1 = new  TextBox();
 							TextBox txtIntesta2 = new  TextBox();
 							TextBox txtIntesta3 = new  TextBox();
@@ -605,23 +605,23 @@ namespace Zendedor.Framework
 							btnCanc.Text =  resources.GetString("BtnCanc.Text");
 							btnCanc.Click +=new EventHandler(annulla);
 
-							frmLightInt.Controls.Add(txtIntesta1);
-							frmLightInt.Controls.Add(txtIntesta2);
-							frmLightInt.Controls.Add(txtIntesta3);
-							frmLightInt.Controls.Add(lblMsg);
-							frmLightInt.Controls.Add(btnCanc);
-							frmLightInt.Controls.Add(btnSave);
+							frmHeader.Controls.Add(txtIntesta1);
+							frmHeader.Controls.Add(txtIntesta2);
+							frmHeader.Controls.Add(txtIntesta3);
+							frmHeader.Controls.Add(lblMsg);
+							frmHeader.Controls.Add(btnCanc);
+							frmHeader.Controls.Add(btnSave);
 
-							frmLightInt.Width = 400;
-							frmLightInt.Height = 260;
-							frmLightInt.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-							frmLightInt.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-							frmLightInt.Location = new System.Drawing.Point(312,70);
-							frmLightInt.ControlBox = false;
-							frmLightInt.Text = resources.GetString("HeaderForm.Text");
+							frmHeader.Width = 400;
+							frmHeader.Height = 260;
+							frmHeader.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+							frmHeader.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+							frmHeader.Location = new System.Drawing.Point(312,70);
+							frmHeader.ControlBox = false;
+							frmHeader.Text = resources.GetString("HeaderForm.Text");
 							// The on-screen keyboard is shown when the dialog loads and hidden
 							// again after it closes, whichever button was pressed.
-							frmLightInt.Load += new EventHandler(HeadingForm_Load);
+							frmHeader.Load += new EventHandler(HeadingForm_Load);
 
 							//Precarica i valori
 							if (Engine.printer_header.Length > 0)
@@ -632,17 +632,17 @@ namespace Zendedor.Framework
 									// fewer than three parts throws on indexing, the exception is
 									// swallowed, and the boxes filled before the throw keep their
 									// text.
-									string[] arrLightInt = Engine.printer_header.Split('@');
-									txtIntesta1.Text = arrLightInt[0];
-									txtIntesta2.Text = arrLightInt[1];
-									txtIntesta3.Text = arrLightInt[2];
+									string[] arrHeader = Engine.printer_header.Split('@');
+									txtIntesta1.Text = arrHeader[0];
+									txtIntesta2.Text = arrHeader[1];
+									txtIntesta3.Text = arrHeader[2];
 								}
 								catch (Exception)
 								{}
 							}
 
 							//Utilizza il form creato a runtime come finestra di dialogo
-							if (frmLightInt.ShowDialog() == DialogResult.OK)
+							if (frmHeader.ShowDialog() == DialogResult.OK)
 							{
 								// Centres each line in a 32-character field: pad right by half the
 								// free space, then pad left to 32. Example: "SHOP" (4 chars) pads
@@ -657,13 +657,13 @@ namespace Zendedor.Framework
 								string headerValue = Engine.printer_header.Replace("'", "''");
 								// An UPDATE that touches zero rows means the setting does not
 								// exist yet, so it is inserted instead.
-								if (((IDb)Engine.DbService).SaveData("UPDATE zendedor_settings SET value='"+headerValue+"' where name='printer_header'") == 0)
+								if (Engine.DbService.SaveData("UPDATE zendedor_settings SET value='"+headerValue+"' where name='printer_header'") == 0)
 								{
-									((IDb)Engine.DbService).SaveData("INSERT INTO zendedor_settings (name,value,type) VALUES ('printer_header','"+headerValue+"','zendedor')");
+									Engine.DbService.SaveData("INSERT INTO zendedor_settings (name,value,type) VALUES ('printer_header','"+headerValue+"','zendedor')");
 								}
 
 							}
-							frmLightInt.Dispose();
+							frmHeader.Dispose();
 							Engine.HideKeyboard();
 						}//End if access
 					}
