@@ -136,7 +136,6 @@ namespace Zendedor.Framework
 
 		internal object[] GetOperations(string role)
 		{
-			object[] operations=null;
 			if (role == null)
 				throw new ArgumentException();
 			IAzTask IAzt;
@@ -154,8 +153,7 @@ namespace Zendedor.Framework
 			{
 				throw new AzMethodException(ce,"IAzClientContext.GetOperations");
 			}
-			operations = (object[])IAzt.Operations;
-			return operations;
+			return (object[])IAzt.Operations;
 		}
 
 		internal void AddOperation(string role, string operation)
@@ -202,7 +200,6 @@ namespace Zendedor.Framework
 
 		internal object[] GetUsers(string role)
 		{
-			object[] users=null;
 			if (role == null)
 				throw new ArgumentException();
 			IAzRole IAzr;
@@ -216,9 +213,7 @@ namespace Zendedor.Framework
 			}
 			// MembersName holds the members by name as stored, such as users and groups, not the
 			// SIDs.
-			users = (object[])IAzr.MembersName;
-
-			return users;
+			return (object[])IAzr.MembersName;
 		}
 
         internal void AddUser(string role, string group)
@@ -267,19 +262,17 @@ namespace Zendedor.Framework
 		/// </returns>
 		internal bool HasAccess(string opname)
 		{
-			// The single object name is empty, and its length sets how many results AccessCheck
-			// returns: one entry, read as results[0].
-			object[] items = { "" };
-			object[] scopes = null;
+			// The only scope name is empty, the application's default scope. AccessCheck returns
+			// one result per operation, so the single operation's result is results[0].
+			object[] scopeNames = { "" };
+			object[] operations = null;
 
 			try
 			{
 				IAzOperation op = Azapp.OpenOperation(opname, null);
 				// AccessCheck is given operation IDs, not names, so the name is resolved to its ID
 				// first and the COM object is released straight after.
-				object[] OpIDs = { op.OperationID };
-
-				scopes = OpIDs;
+				operations = new object[] { op.OperationID };
 				Marshal.ReleaseComObject(op);
 			}
 			catch (COMException ce)
@@ -291,7 +284,7 @@ namespace Zendedor.Framework
 			
 			IAzClientContext clientCtx = Azapp.InitializeClientContextFromToken((ulong)m_identity.Token, null);
 
-			object[] results = (object[])clientCtx.AccessCheck("Prova", items, scopes,
+			object[] results = (object[])clientCtx.AccessCheck("Prova", scopeNames, operations,
                                                                 null, null, null, null, null);
 			// The result is a Win32 status per operation: 0 means granted, and any non-zero value
 			// such as access denied means no access.
@@ -325,8 +318,8 @@ namespace Zendedor.Framework
 		/// </returns>
 		internal bool HasAccess(int opid)
 		{
-			object[] items = { "" };
-			object[] scopes = null;
+			object[] scopeNames = { "" };
+			object[] operations = null;
 			object[] results = null;
 
 			try
@@ -334,13 +327,11 @@ namespace Zendedor.Framework
 				
 				// The ID is not checked against the store, so an ID that no operation uses simply
 				// gets a non-zero result.
-				object[] OpIDs = { opid };
-
-				scopes = OpIDs;
+				operations = new object[] { opid };
 
 				IAzClientContext clientCtx = Azapp.InitializeClientContextFromToken((ulong)m_identity.Token, null);
 
-				results = (object[])clientCtx.AccessCheck("Prova", items, scopes,
+				results = (object[])clientCtx.AccessCheck("Prova", scopeNames, operations,
                                                                 null, null, null, null, null);
 			}
 			catch (COMException ce)
