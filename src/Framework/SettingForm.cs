@@ -7,7 +7,6 @@ using System.DirectoryServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Zendedor.Framework;
 using System.Reflection;
 	
 namespace Zendedor.Framework
@@ -98,11 +97,9 @@ namespace Zendedor.Framework
 			// language.
 			DirectoryEntry dre = new DirectoryEntry("WinNT://"+ Environment.MachineName +"/"+ LstGroups.SelectedValue.ToString() +",group");
 			
-			Object pMembers = new Object();	
-			
 			try
 			{
-				pMembers = dre.Invoke("members",(object[])null);
+				Object pMembers = dre.Invoke("members",(object[])null);
 				foreach (Object pMem in (IEnumerable)pMembers)
 				{
 					// Members can include nested groups as well as users. Only entries whose
