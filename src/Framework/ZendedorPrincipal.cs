@@ -145,9 +145,10 @@ namespace Zendedor.Framework
 				IAzRole IAzr = Azapp.OpenRole(role, null);
 				// Only the first task linked to the role is used; a role with no tasks has no
 				// operations.
-				if (((object[])IAzr.Tasks).Length == 0)
+				object[] tasks = (object[])IAzr.Tasks;
+				if (tasks.Length == 0)
 					return new object[0];
-				IAzt = Azapp.OpenTask(((object[])IAzr.Tasks)[0].ToString(), null);
+				IAzt = Azapp.OpenTask(tasks[0].ToString(), null);
 			}
 			catch (COMException ce)
 			{
